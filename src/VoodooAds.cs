@@ -100,7 +100,7 @@ namespace FenvaZo
             {
                 Debug.Log("Displaying an interstitial ad ...");
                 // The display conditions are subscribed before the caller's callback, so they hear
-                // about the completed ad first. Both stay attached to the ad's OnComplete.
+                // about the completed ad first. The ad drops both once it has raised OnComplete.
                 _interstitialAd.OnComplete += _interstitialAdDisplayConditions.InterstitialDisplayed;
 
                 if (onComplete != null)

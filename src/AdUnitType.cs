@@ -1,0 +1,9 @@
+namespace FenvaZo
+{
+    enum AdUnitType
+    {
+        Banner,
+        Interstitial,
+        RewardedVideo
+    }
+}

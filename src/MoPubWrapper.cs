@@ -1,0 +1,10 @@
+namespace FenvaZo
+{
+    static class MoPubWrapper
+    {
+        public static void InitializeMoPubManager()
+        {
+            MoPub.Initialize();
+        }
+    }
+}
