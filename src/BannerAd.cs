@@ -20,8 +20,11 @@ namespace FenvaZo
                 return;
 
             MoPub.ShowBanner(_adUnit, true);
-            if (OnAdShown != null)
-                OnAdShown();
+            // Each show's subscribers hear of this display alone.
+            Action onAdShown = OnAdShown;
+            OnAdShown = null;
+            if (onAdShown != null)
+                onAdShown();
         }
 
         public void Hide()

@@ -63,7 +63,7 @@ namespace FenvaZo
                 return;
 
             Debug.Log("Showing banner ...");
-            // Each call adds another subscriber, so callbacks from earlier calls stay attached.
+            // The banner drops this subscriber once it has raised OnAdShown.
             _bannerAd.OnAdShown += onBannerDisplayed;
             _bannerAd.Show();
         }
